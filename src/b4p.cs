@@ -307,9 +307,11 @@ private string[] var__main_args; // app arguments
                 timeFormat="HH:mm";
                 tdRunning=Thread.CurrentThread;
 
-                // CodeBase is a URI. After GetDirectoryName it begins with "file:\\", and those 6
-                // characters are removed below to leave a plain path.
+                // CodeBase is a URI. After GetDirectoryName it begins with "file:\\" (under Mono
+                // "file:/", turned into the same form), and those 6 characters are removed below to
+                // leave a plain path.
                 b4pdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                if (b4pdir.StartsWith("file:/")) b4pdir = "file:\\" + b4pdir.Substring(5);
                 cPPC="true";
                 if (b4pdir.StartsWith("file:\\"))
                 {
@@ -1164,7 +1166,7 @@ string __main_dealbutton_click()
                 System.Windows.Forms.Application.DoEvents();
                 __main_dealcard(6, ref var__main_playercount);
                 // The banker draws by table lookup on the player's third card. Example: third card
-                // 4 has entry 6, so a banker total of 6 draws.
+                // 4 has entry 5, so a banker total of 5 draws.
                 if (var__main_bankercount <= var__main_bankerrule[var__main_playercard])
                 {
                     __main_bankertakescard();
