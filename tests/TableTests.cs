@@ -235,11 +235,13 @@ namespace Dbasic.Tests
             string deck = Path.Combine(Table.Dir, "Deck58x82x61.dat");
             File.Move(deck, deck + ".away");
             var seen = new List<string>();
+            b4p ended = null;
             try
             {
                 Table.Answer("Yes", seen);
                 Table.Play(null, program =>
                 {
+                    ended = program;
                     Assert.Single(seen);
                     Assert.StartsWith("An error occurred on sub _main_loaddeck.", seen[0]);
                     Assert.EndsWith("Continue?", seen[0]);
@@ -251,6 +253,9 @@ namespace Dbasic.Tests
                     Assert.True(program.mainForm.IsDisposed);
                 });
                 Assert.Equal(2, seen.Count);
+                // The deck stream left open by the failed load is closed with the program.
+                Assert.Empty(ended.htStreams);
+                Assert.Empty(ended.htControls);
                 Assert.Contains("Chips=4900", File.ReadAllText(Table.IniPath));
             }
             finally
