@@ -111,11 +111,19 @@ namespace Dbasic.Tests
         }
 
         /// <summary>
+        /// The card ids in dealing order.
+        /// </summary>
+        public static int[] Deck(this b4p program)
+        {
+            return (int[])typeof(b4p).GetField("var__main_deck", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program);
+        }
+
+        /// <summary>
         /// Puts cards of these baccarat values (0 for a ten) on top of the deck, in dealing order.
         /// </summary>
         public static void Stack(this b4p program, params int[] values)
         {
-            var deck = (int[])typeof(b4p).GetField("var__main_deck", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program);
+            var deck = program.Deck();
             for (int i = 0; i < values.Length; i++)
                 deck[i] = values[i] == 0 ? 9 : values[i] - 1;
         }

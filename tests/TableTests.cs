@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Dbasic.EnhancedControls;
 using Xunit;
@@ -37,7 +36,7 @@ namespace Dbasic.Tests
             Table.Play(null, program =>
             {
                 program.Click("new");
-                var deck = (int[])typeof(b4p).GetField("var__main_deck", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program);
+                var deck = program.Deck();
                 Assert.Equal(Enumerable.Range(0, 52), deck.OrderBy(id => id));
                 Assert.NotEqual(Enumerable.Range(0, 52), deck);
                 Assert.Equal("5000", program.Chips());
