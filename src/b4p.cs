@@ -1345,7 +1345,7 @@ string __main_bankerwins()
 }
 /// <summary>
 /// Pays a tie bet at ten times the tie stake, which includes the stake. Example: a tie stake of 10
-/// returns 100. Without a tie bet, a player or banker stake is handed back unchanged.
+/// returns 100. A player or banker stake is handed back unchanged as well.
 /// </summary>
 string __main_tiewins()
 {try
@@ -1357,11 +1357,11 @@ string __main_tiewins()
             __main_tiebutton.Text= (double.Parse(__main_tiebutton.Text, (IFormatProvider)cul) * (double)10).ToString((IFormatProvider)cul);
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_tiebutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
         }
-        else if (this.Other.IsNumber(__main_playerbutton.Text).ToLower(cul) == "true".ToLower(cul))
+        if (this.Other.IsNumber(__main_playerbutton.Text).ToLower(cul) == "true".ToLower(cul))
         {
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_playerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
         }
-        else
+        else if (this.Other.IsNumber(__main_bankerbutton.Text).ToLower(cul) == "true".ToLower(cul))
         {
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
         }

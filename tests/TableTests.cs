@@ -158,12 +158,14 @@ namespace Dbasic.Tests
         [InlineData("banker wins on 6 at 1.5 times", "banker", new[] { 1, 2, 1, 4, 0 }, "5050", "B", true, false)]
         [InlineData("tie pays ten times the tie stake", "tie", new[] { 3, 2, 4, 5 }, "5090", "T", false, false)]
         [InlineData("tie hands back a player stake", "player", new[] { 3, 2, 4, 5 }, "5000", "T", false, false)]
+        [InlineData("tie pays the tie stake and hands back a banker stake", "tie banker", new[] { 3, 2, 4, 5 }, "5090", "T", false, false)]
         public void DealFollowsTheRules(string rule, string bet, int[] cards, string chips, string result, bool playerDraws, bool bankerDraws)
         {
             Table.Play(null, program =>
             {
                 program.Click("new");
-                program.Click(bet);
+                foreach (string button in bet.Split(' '))
+                    program.Click(button);
                 program.Stack(cards);
                 program.Click("deal");
                 Assert.True(chips == program.Chips(), rule + ": chips " + program.Chips());
