@@ -950,8 +950,8 @@ double var__main_c2re_loopvar=0;
         for (var__main_i = 0; var__main_i <= var__main_c2re_loopvar; ++var__main_i)
         {
             // The index is formatted to text and parsed back by the next lines; the two steps
-            // cancel out, and the value is the random index 0..51.
-            var__main_x= rnd.Next(0, var__main_deck.GetLength(0)).ToString((IFormatProvider)cul);
+            // cancel out, and the value is a random index from var__main_i to 51.
+            var__main_x= rnd.Next((int)var__main_i, var__main_deck.GetLength(0)).ToString((IFormatProvider)cul);
             var__main_t = var__main_deck[(int)(var__main_x == "" ? 0 : double.Parse(var__main_x, (IFormatProvider)cul))];
             var__main_deck[(int)(var__main_x == "" ? 0 : double.Parse(var__main_x, (IFormatProvider)cul))] = var__main_deck[(int)var__main_i];
             var__main_deck[(int)var__main_i] = var__main_t;
