@@ -504,6 +504,8 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
     }
     catch (Exception Other_pErr)
     {
+        if(htStreams.Contains("_inifiles_hrfile")){((IStream)htStreams["_inifiles_hrfile"]).Close();htStreams.Remove("_inifiles_hrfile");System.GC.Collect();}
+        if(htStreams.Contains("_inifiles_hwfile")){((IStream)htStreams["_inifiles_hwfile"]).Close();htStreams.Remove("_inifiles_hwfile");System.GC.Collect();}
         ShowError(Other_pErr,"_inifiles_putstring");
         return "";
     }
