@@ -167,22 +167,15 @@ namespace Dbasic.EnhancedControls
     /// <summary>
     /// A button that shows MyBitmap with its Text drawn over it.
     /// </summary>
-    public class CEnhancedImageButton : Button
+    public class CEnhancedImageButton : CEnhancedButton
     {
-        private b4p b4p;
-        public string name;
         /// <summary>
         /// Only "cCenterImage" is used, and a Button centres its image already.
         /// </summary>
         public string imageMode;
 
-        public CEnhancedImageButton(b4p b4p)
+        public CEnhancedImageButton(b4p b4p) : base(b4p)
         {
-            this.b4p = b4p;
-        }
-        public void AddEvents()
-        {
-            b4p.CEnhancedObject.AddEvents(this, name);
         }
         public Bitmap MyBitmap
         {
