@@ -22,7 +22,7 @@ namespace Dbasic
     public class CEnhancedObject
     {
         private b4p b4p;
-        public Hashtable htShemotAzamim = new Hashtable();
+        public Hashtable htObjectNames = new Hashtable();
 
         public CEnhancedObject(b4p b4p)
         {

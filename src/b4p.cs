@@ -175,8 +175,8 @@ namespace Dbasic
 			// error.
 			quitFlag=true;
 			shownForm=null;
-			if (CEnhancedObject.htShemotAzamim!=null)
-				CEnhancedObject.htShemotAzamim.Clear();
+			if (CEnhancedObject.htObjectNames!=null)
+				CEnhancedObject.htObjectNames.Clear();
 
 			// Each stream is closed before the table is cleared, so no file handle outlives the
 			// program.
@@ -823,12 +823,12 @@ string __main_app_start()
         // is stored.
         if (htControls["__main_browser"]!=null)
         {
-            CEnhancedObject.htShemotAzamim.Remove(htControls["__main_browser"]);
+            CEnhancedObject.htObjectNames.Remove(htControls["__main_browser"]);
         }
         // The browser covers the full 240x320 form area, scaled by the fix factors.
         __main_browser = new WebBrowser.WebBrowser((Control)CEnhancedObject.GetControlStringOrRef("main","Punto2000Form"),(int)((double)0 * fixX), (int)((double)0 * fixY), (int)((double)240 * fixX), (int)((double)320 * fixY));
         htControls["__main_browser"] = __main_browser;
-        CEnhancedObject.htShemotAzamim[__main_browser]="__main_browser";
+        CEnhancedObject.htObjectNames[__main_browser]="__main_browser";
         __main_browser.Visible= bool.Parse("false".ToLower(cul));
         var__main_help  = bool.Parse("false");
         // The bet size moves in steps of 50 between 50 and 500; the maximum is set in initialize.
@@ -882,7 +882,7 @@ double var__main_c2re_loopvar=0;
         // OpenOrCreate: a missing data file is created empty, and the image reads then fail and
         // are reported through ShowError.
         htStreams.Add("_main_c1",new CStreamRandom(System.IO.Path.Combine(b4pdir,"Deck58x82x61.dat"), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
-        if(htControls["__main_bin"]!=null) {CEnhancedObject.htShemotAzamim.Remove(htControls["__main_bin"]);} __main_bin=new BinaryFile.BinaryFile((System.IO.Stream)(htStreams["_main_c1"]), bool.Parse("true".ToLower(cul))); htControls["__main_bin"]=__main_bin;CEnhancedObject.htShemotAzamim[__main_bin]="__main_bin";
+        if(htControls["__main_bin"]!=null) {CEnhancedObject.htObjectNames.Remove(htControls["__main_bin"]);} __main_bin=new BinaryFile.BinaryFile((System.IO.Stream)(htStreams["_main_c1"]), bool.Parse("true".ToLower(cul))); htControls["__main_bin"]=__main_bin;CEnhancedObject.htObjectNames[__main_bin]="__main_bin";
         var__main_c2re_loopvar = var__main_maximage;
         for (var__main_i = 0; var__main_i <= var__main_c2re_loopvar; ++var__main_i)
         {
