@@ -84,10 +84,10 @@ namespace Dbasic
         {
             return "_" + module + "_" + name;
         }
-        public string IsNumber(string s)
+        public bool IsNumber(string s)
         {
             double d;
-            return double.TryParse(s, NumberStyles.Float, b4p.cul, out d).ToString();
+            return double.TryParse(s, NumberStyles.Float, b4p.cul, out d);
         }
         public Bitmap GetBitmapFromString(object o)
         {

@@ -395,7 +395,7 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
     bool __inifiles_found=false;
     bool __inifiles_done=false;
         // When the file does not exist, it is created with just this section and key.
-        if ((!(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var__inifiles_inifile)).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")
+        if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var__inifiles_inifile)))
         {
             //Open file for writing, create it:
             htStreams.Add("_inifiles_hwfile",new CStreamWriter(System.IO.Path.Combine(b4pdir,var__inifiles_inifile), false, System.Text.Encoding.ASCII));
@@ -409,7 +409,7 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
             return "";
         }
         //File does exists: open it for read and another one for write:
-        __inifiles_found=bool.Parse("false");
+        __inifiles_found=false;
         // The temp name drops the last three characters and adds "tmp". Example: "Punto 2000.ini"
         // becomes "Punto 2000.tmp". This relies on the name ending in a three-letter extension.
         __inifiles_tmp=this.Other.SubString(var__inifiles_inifile,0,(int)((double)var__inifiles_inifile.Length - (double)3));
@@ -430,7 +430,7 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
             case "0"://var__inifiles_ceof
                 // End of file reached. If the section was never seen, its header is added first;
                 // then the key is appended.
-                if ((!(__inifiles_found.ToString().ToLower().ToLower() == "true")).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")
+                if (!__inifiles_found)
                     ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine("["+var__inifiles_section + "]");
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(var__inifiles_key + "=" +var__inifiles_value);
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine("");
@@ -441,7 +441,7 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
             //-------------------------------------
             case "2"://var__inifiles_cheader:
                 //if in the right section - we need to add the value in line key=value before the next section header line:
-                if (__inifiles_found.ToString().ToLower().ToLower() == "true")
+                if (__inifiles_found)
                 {
                     ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(var__inifiles_key + "=" + var__inifiles_value);
                     ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine("");
@@ -455,13 +455,13 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                 //if one found fdetermine the value as found and continue looping from next line
                 if (RCompareEqual("["+var__inifiles_section + "]",__inifiles_res))
-                    __inifiles_found=bool.Parse("true");
+                    __inifiles_found=true;
                 break;
 
             //-------------------------------------
             case "3"://var__inifiles_cdefinition:
                 //if not in the right section or key does not match jsut write the same line in target:
-                if (__inifiles_found.ToString().ToLower().ToLower() == "true")
+                if (__inifiles_found)
                 {
                     // A key matches when the line starts with it. This is a prefix test on the
                     // text before '=', so "Size" also matches a line such as "SizeX=1".
@@ -479,7 +479,7 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
             case "1"://var__inifiles_cempty:
                 // Blank lines are kept outside the target section but dropped inside it, because
                 // the new key line is followed by its own blank line.
-                if ((!(__inifiles_found.ToString().ToLower().ToLower() == "true")).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")
+                if (!__inifiles_found)
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine("");
                 break;
             //-------------------------------------
@@ -524,13 +524,13 @@ string __inifiles_getstring(ref string var__inifiles_inifile, ref string var__in
     bool __inifiles_found=false;
     bool __inifiles_done=false;
     string __inifiles_retvalue="";
-        if ((!(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var__inifiles_inifile)).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")
+        if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var__inifiles_inifile)))
         {
             //return is the default one!
             return var__inifiles_default;
         }
         //File does exists: open it for read
-        __inifiles_found=bool.Parse("false");
+        __inifiles_found=false;
         // Start with the default, so that running out of lines leaves the default as the result.
         __inifiles_retvalue=var__inifiles_default;
         htStreams.Add("_inifiles_hrfile",new CStreamReader(System.IO.Path.Combine(b4pdir,var__inifiles_inifile), System.Text.Encoding.ASCII ));
@@ -547,20 +547,20 @@ string __inifiles_getstring(ref string var__inifiles_inifile, ref string var__in
             //-------------------------------------
             case "2"://var__inifiles_cheader:
                 //if in the right section - the key was not found in it, stop:
-                if (__inifiles_found.ToString().ToLower().ToLower() == "true")
+                if (__inifiles_found)
                 {
                     __inifiles_done=true;
                     break;
                 }
                 //if one found fdetermine the value as found and continue looping from next line
                 if (RCompareEqual("["+var__inifiles_section + "]",__inifiles_res))
-                        __inifiles_found=bool.Parse("true");
+                        __inifiles_found=true;
                 break;
 
             //-------------------------------------
             case "3"://var__inifiles_cdefinition:
                 //in the right section and the key matches: take the value after '=':
-                if (__inifiles_found.ToString().ToLower().ToLower() == "true")
+                if (__inifiles_found)
                 {
                     if (__inifiles_res.IndexOf(var__inifiles_key,0).ToString((IFormatProvider)cul)=="0")
                     {
@@ -608,13 +608,13 @@ string __inifiles_deletestring(ref string var__inifiles_inifile, ref string var_
     int __inifiles_aftereqpos=0;
     bool __inifiles_found=false;
     bool __inifiles_done=false;
-        if ((!(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var__inifiles_inifile)).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")
+        if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var__inifiles_inifile)))
         {
             //return , nothing happened
             return "";
         }
         //File does exists: open it for read and another one for write:
-        __inifiles_found=bool.Parse("false");
+        __inifiles_found=false;
         __inifiles_tmp=this.Other.SubString(var__inifiles_inifile,0,(int)((double)var__inifiles_inifile.Length - (double)3));
         __inifiles_tmp=__inifiles_tmp + "tmp";
         htStreams.Add("_inifiles_hrfile",new CStreamReader(System.IO.Path.Combine(b4pdir,var__inifiles_inifile), System.Text.Encoding.ASCII ));
@@ -632,7 +632,7 @@ string __inifiles_deletestring(ref string var__inifiles_inifile, ref string var_
             //-------------------------------------
             case "2"://var__inifiles_cheader:
                 //if the right section ended - write this line and the rest of the file:
-                if (__inifiles_found.ToString().ToLower().ToLower() == "true")
+                if (__inifiles_found)
                 {
                     ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                     ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(((StreamReader)htStreams["_inifiles_hrfile"]).ReadToEnd());
@@ -642,13 +642,13 @@ string __inifiles_deletestring(ref string var__inifiles_inifile, ref string var_
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                 //if one found fdetermine the value as found and continue looping from next line
                 if (RCompareEqual("["+var__inifiles_section + "]",__inifiles_res))
-                        __inifiles_found=bool.Parse("true");
+                        __inifiles_found=true;
                 break;
 
             //-------------------------------------
             case "3"://var__inifiles_cdefinition:
                 //if not in the right section or key does not match jsut write the same line in target:
-                if (__inifiles_found.ToString().ToLower().ToLower() == "true")
+                if (__inifiles_found)
                 {
                     if (__inifiles_res.IndexOf(var__inifiles_key,0).ToString((IFormatProvider)cul)=="0")
                     {
@@ -701,13 +701,13 @@ string __inifiles_deletesection(ref string var__inifiles_inifile, ref string var
     int __inifiles_aftereqpos=0;
     bool __inifiles_found=false;
     bool __inifiles_done=false;
-        if ((!(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var__inifiles_inifile)).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")
+        if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var__inifiles_inifile)))
         {
             //return , nothing happened
             return "";
         }
         //File does exists: open it for read and another one for write:
-        __inifiles_found=bool.Parse("false");
+        __inifiles_found=false;
         __inifiles_tmp=this.Other.SubString(var__inifiles_inifile,0,(int)((double)var__inifiles_inifile.Length - (double)3));
         __inifiles_tmp=__inifiles_tmp + "tmp";
         htStreams.Add("_inifiles_hrfile",new CStreamReader(System.IO.Path.Combine(b4pdir,var__inifiles_inifile), System.Text.Encoding.ASCII ));
@@ -725,7 +725,7 @@ string __inifiles_deletesection(ref string var__inifiles_inifile, ref string var
             //-------------------------------------
             case "2"://var__inifiles_cheader:
                 //if in the right section - we need to not write this line and all block except the next section header line:
-                if (__inifiles_found.ToString().ToLower().ToLower() == "true")
+                if (__inifiles_found)
                 {
                     ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                     ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(((StreamReader)htStreams["_inifiles_hrfile"]).ReadToEnd());
@@ -736,7 +736,7 @@ string __inifiles_deletesection(ref string var__inifiles_inifile, ref string var
                 {
                     //if we found the sction we want to erase, determine the value as found, and continue looping from next line:
                     if (RCompareEqual("["+var__inifiles_section + "]",__inifiles_res))
-                            __inifiles_found=bool.Parse("true");
+                            __inifiles_found=true;
                     else //not found or not interested, write the line in target:
                         ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                 }
@@ -746,7 +746,7 @@ string __inifiles_deletesection(ref string var__inifiles_inifile, ref string var
             case "3"://var__inifiles_cdefinition:
                 // Definition lines are dropped only while inside the target section. Empty,
                 // comment and other lines fall to default and are always kept.
-                if ((!(__inifiles_found.ToString().ToLower().ToLower() == "true")).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")
+                if (!__inifiles_found)
                     ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                 break;
             //-------------------------------------
@@ -829,8 +829,8 @@ string __main_app_start()
         __main_browser = new WebBrowser.WebBrowser((Control)CEnhancedObject.GetControlStringOrRef("main","Punto2000Form"),(int)((double)0 * fixX), (int)((double)0 * fixY), (int)((double)240 * fixX), (int)((double)320 * fixY));
         htControls["__main_browser"] = __main_browser;
         CEnhancedObject.htObjectNames[__main_browser]="__main_browser";
-        __main_browser.Visible= bool.Parse("false".ToLower(cul));
-        var__main_help  = bool.Parse("false");
+        __main_browser.Visible= false;
+        var__main_help = false;
         // The bet size moves in steps of 50 between 50 and 500; the maximum is set in initialize.
         __main_size.Increment= new decimal(50);
         __main_size.Minimum= new decimal(50);
@@ -882,7 +882,7 @@ double var__main_c2re_loopvar=0;
         // OpenOrCreate: a missing data file is created empty, and the image reads then fail and
         // are reported through ShowError.
         htStreams.Add("_main_c1",new CStreamRandom(System.IO.Path.Combine(b4pdir,"Deck58x82x61.dat"), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
-        if(htControls["__main_bin"]!=null) {CEnhancedObject.htObjectNames.Remove(htControls["__main_bin"]);} __main_bin=new BinaryFile.BinaryFile((System.IO.Stream)(htStreams["_main_c1"]), bool.Parse("true".ToLower(cul))); htControls["__main_bin"]=__main_bin;CEnhancedObject.htObjectNames[__main_bin]="__main_bin";
+        if(htControls["__main_bin"]!=null) {CEnhancedObject.htObjectNames.Remove(htControls["__main_bin"]);} __main_bin=new BinaryFile.BinaryFile((System.IO.Stream)(htStreams["_main_c1"]), true); htControls["__main_bin"]=__main_bin;CEnhancedObject.htObjectNames[__main_bin]="__main_bin";
         var__main_c2re_loopvar = var__main_maximage;
         for (var__main_i = 0; var__main_i <= var__main_c2re_loopvar; ++var__main_i)
         {
@@ -917,12 +917,12 @@ double var__main_c2re_loopvar=0;
         var__main_c2re_loopvar = 6;
         for (var__main_i = 1; var__main_i <= var__main_c2re_loopvar; ++var__main_i)
         {
-             ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).Visible= bool.Parse("false".ToLower(cul));
+             ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).Visible= false;
         }
         __main_clearbets();
         var__main_playercount = 0;
         var__main_bankercount = 0;
-        __main_dealbutton.Enabled= bool.Parse("false".ToLower(cul));
+        __main_dealbutton.Enabled= false;
         return "";
     }
     catch (Exception Other_pErr)
@@ -943,7 +943,7 @@ double var__main_c2re_loopvar=0;
     {
         // Disabled until the deal finishes, so a round cannot be restarted in the middle of
         // dealing.
-        __main_newbutton.Enabled= bool.Parse("false".ToLower(cul));
+        __main_newbutton.Enabled= false;
         __main_cleartable();
         this.Other.Sound(System.IO.Path.Combine(b4pdir,"Shuffle.wav"));
         // Gives the shuffle sound time to play before the next cue.
@@ -970,9 +970,9 @@ double var__main_c2re_loopvar=0;
                 System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString((IFormatProvider)cul);
         }
         this.Other.Sound(System.IO.Path.Combine(b4pdir,"BetsPlease.wav"));
-        __main_bankerbutton.Enabled= bool.Parse("true".ToLower(cul));
-        __main_playerbutton.Enabled= bool.Parse("true".ToLower(cul));
-        __main_tiebutton.Enabled= bool.Parse("true".ToLower(cul));
+        __main_bankerbutton.Enabled= true;
+        __main_playerbutton.Enabled= true;
+        __main_tiebutton.Enabled= true;
         return "";
     }
     catch (Exception Other_pErr)
@@ -993,24 +993,24 @@ string __main_bankerbutton_click()
         if (RCompareEqual(__main_bankerbutton.Text, var__main_bankerstr))
         {
             // Player and banker exclude each other, so only one of them can hold a stake.
-            __main_playerbutton.Enabled= bool.Parse("false".ToLower(cul));
+            __main_playerbutton.Enabled= false;
             __main_bankerbutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[0]);
             // The stake is taken from the bet size at the moment of the click. Changing the size
             // later does not change a placed bet.
             __main_bankerbutton.Text= __main_size.Value.ToString((IFormatProvider)cul);
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) - double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
-            __main_dealbutton.Enabled= bool.Parse("true".ToLower(cul));
+            __main_dealbutton.Enabled= true;
         }
         else
         {
-            __main_playerbutton.Enabled= bool.Parse("true".ToLower(cul));
+            __main_playerbutton.Enabled= true;
             __main_bankerbutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[1]);
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
             __main_bankerbutton.Text= var__main_bankerstr;
             // After removing this bet, Deal stays enabled only if a tie bet is still on the table.
             if (RCompareEqual(__main_tiebutton.Text, var__main_tiestr))
             {
-                __main_dealbutton.Enabled= bool.Parse("false".ToLower(cul));
+                __main_dealbutton.Enabled= false;
             }
             
         }
@@ -1030,21 +1030,21 @@ string __main_playerbutton_click()
     {
         if (RCompareEqual(__main_playerbutton.Text, var__main_playerstr))
         {
-            __main_bankerbutton.Enabled= bool.Parse("false".ToLower(cul));
+            __main_bankerbutton.Enabled= false;
             __main_playerbutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[0]);
             __main_playerbutton.Text= __main_size.Value.ToString((IFormatProvider)cul);
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) - double.Parse(__main_playerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
-            __main_dealbutton.Enabled= bool.Parse("true".ToLower(cul));
+            __main_dealbutton.Enabled= true;
         }
         else
         {
-            __main_bankerbutton.Enabled= bool.Parse("true".ToLower(cul));
+            __main_bankerbutton.Enabled= true;
             __main_playerbutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[1]);
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_playerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
             __main_playerbutton.Text= var__main_playerstr;
             if (RCompareEqual(__main_tiebutton.Text, var__main_tiestr))
             {
-                __main_dealbutton.Enabled= bool.Parse("false".ToLower(cul));
+                __main_dealbutton.Enabled= false;
             }
             
         }
@@ -1068,7 +1068,7 @@ string __main_tiebutton_click()
             __main_tiebutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[0]);
             __main_tiebutton.Text= ((double)__main_size.Value/(double)10).ToString((IFormatProvider)cul);
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) - double.Parse(__main_tiebutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
-            __main_dealbutton.Enabled= bool.Parse("true".ToLower(cul));
+            __main_dealbutton.Enabled= true;
         }
         else
         {
@@ -1078,7 +1078,7 @@ string __main_tiebutton_click()
             // Deal is disabled only when neither player nor banker holds a bet either.
             if (RCompareEqual(__main_playerbutton.Text, var__main_playerstr) && RCompareEqual(__main_bankerbutton.Text, var__main_bankerstr))
             {
-                __main_dealbutton.Enabled= bool.Parse("false".ToLower(cul));
+                __main_dealbutton.Enabled= false;
             }
             
         }
@@ -1098,10 +1098,10 @@ string __main_dealbutton_click()
 {try
     {
         // All bet buttons are locked, so the stakes cannot change while the hand is played out.
-        __main_bankerbutton.Enabled= bool.Parse("false".ToLower(cul));
-        __main_playerbutton.Enabled= bool.Parse("false".ToLower(cul));
-        __main_tiebutton.Enabled= bool.Parse("false".ToLower(cul));
-        __main_dealbutton.Enabled= bool.Parse("false".ToLower(cul));
+        __main_bankerbutton.Enabled= false;
+        __main_playerbutton.Enabled= false;
+        __main_tiebutton.Enabled= false;
+        __main_dealbutton.Enabled= false;
         // Cards go out alternately: player slot 4, banker slot 1, player slot 5, banker slot 2.
         __main_dealcard(4, ref var__main_playercount);
         System.Threading.Thread.Sleep(250);
@@ -1190,7 +1190,7 @@ string __main_dealbutton_click()
             }
         }
         // New becomes available again only after the round is settled.
-        __main_newbutton.Enabled= bool.Parse("true".ToLower(cul));
+        __main_newbutton.Enabled= true;
         return "";
     }
     catch (Exception Other_pErr)
@@ -1265,7 +1265,7 @@ string __main_dealcard(int var__main_i, ref int var__main_count)
             var__main_playercard = (int)(var__main_r);
         }
         ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).MyBitmap = this.Other.GetBitmapFromString(__main_imagelist1[var__main_deck[var__main_nextcard]]);
-        ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).Visible = bool.Parse("true".ToLower(cul));
+        ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).Visible = true;
         ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).BringToFront();
         // Moves to the next card, so each deck position is dealt once per round.
         var__main_nextcard = (int)(var__main_nextcard + (double)1);
@@ -1289,7 +1289,7 @@ string __main_playerwins()
         __main_updatehistory("P");
         // A numeric button text means a stake is on player. Otherwise the bets are cleared; the
         // chips already paid for them stay spent.
-        if (this.Other.IsNumber(__main_playerbutton.Text).ToLower(cul) == "true".ToLower(cul))
+        if (this.Other.IsNumber(__main_playerbutton.Text))
         {
             __main_playerbutton.Text= (double.Parse(__main_playerbutton.Text, (IFormatProvider)cul) * (double)2).ToString((IFormatProvider)cul);
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_playerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
@@ -1318,7 +1318,7 @@ string __main_bankerwins()
     {
         this.Other.Sound(System.IO.Path.Combine(b4pdir,"BankerWins.wav"));
         __main_updatehistory("B");
-        if (this.Other.IsNumber(__main_bankerbutton.Text).ToLower(cul) == "true".ToLower(cul))
+        if (this.Other.IsNumber(__main_bankerbutton.Text))
         {
             // Uses the banker total at settlement time, after any third card.
             if (LCompareEqual(var__main_bankercount.ToString((IFormatProvider)cul), ((double)6).ToString((IFormatProvider)cul)))
@@ -1354,16 +1354,16 @@ string __main_tiewins()
     {
         this.Other.Sound(System.IO.Path.Combine(b4pdir,"TieWins.wav"));
         __main_updatehistory("T");
-        if (this.Other.IsNumber(__main_tiebutton.Text).ToLower(cul) == "true".ToLower(cul))
+        if (this.Other.IsNumber(__main_tiebutton.Text))
         {
             __main_tiebutton.Text= (double.Parse(__main_tiebutton.Text, (IFormatProvider)cul) * (double)10).ToString((IFormatProvider)cul);
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_tiebutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
         }
-        if (this.Other.IsNumber(__main_playerbutton.Text).ToLower(cul) == "true".ToLower(cul))
+        if (this.Other.IsNumber(__main_playerbutton.Text))
         {
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_playerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
         }
-        else if (this.Other.IsNumber(__main_bankerbutton.Text).ToLower(cul) == "true".ToLower(cul))
+        else if (this.Other.IsNumber(__main_bankerbutton.Text))
         {
             __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
         }
@@ -1427,19 +1427,19 @@ string __main_helpbutton_click()
 {string var__main_x="";
     try
     {
-        if ((!(var__main_help.ToString().ToLower().ToLower() == "true")).ToString((IFormatProvider)cul).ToLower().ToLower() == "true")
+        if (!var__main_help)
         {
             // The page is loaded from the program folder each time it is opened.
             __main_browser.Navigate(var__main_x + b4pdir + "/Punto 2000.html");
             __main_browser.BringToFront();
-            __main_browser.Visible= bool.Parse("true".ToLower(cul));
+            __main_browser.Visible= true;
             __main_helpbutton.BringToFront();
-            var__main_help  = bool.Parse("true");
+            var__main_help = true;
         }
         else
         {
-            __main_browser.Visible= bool.Parse("false".ToLower(cul));
-            var__main_help  = bool.Parse("false");
+            __main_browser.Visible= false;
+            var__main_help = false;
         }
         return "";
     }
