@@ -412,7 +412,7 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
         __inifiles_found=false;
         // The temp name drops the last three characters and adds "tmp". Example: "Punto 2000.ini"
         // becomes "Punto 2000.tmp". This relies on the name ending in a three-letter extension.
-        __inifiles_tmp=this.Other.SubString(var__inifiles_inifile,0,(int)((double)var__inifiles_inifile.Length - (double)3));
+        __inifiles_tmp=this.Other.SubString(var__inifiles_inifile,0,var__inifiles_inifile.Length - 3);
         __inifiles_tmp=__inifiles_tmp + "tmp";
         // The reader and the writer are both registered under fixed keys that __inifiles_getline
         // and the other ini subs look up, so only one ini operation can be in progress at a time.
@@ -424,10 +424,10 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
             // Returns the raw line. The line type and the position after '=' come back through the
             // ref arguments.
             __inifiles_res = __inifiles_getline(ref __inifiles_ltype,ref __inifiles_aftereqpos);
-            switch (__inifiles_ltype.ToString((IFormatProvider)cul))
+            switch (__inifiles_ltype)
             {
             //-------------------------------------
-            case "0"://var__inifiles_ceof
+            case 0://var__inifiles_ceof
                 // End of file reached. If the section was never seen, its header is added first;
                 // then the key is appended.
                 if (!__inifiles_found)
@@ -439,7 +439,7 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
                 __inifiles_done=true;
                 break;
             //-------------------------------------
-            case "2"://var__inifiles_cheader:
+            case 2://var__inifiles_cheader:
                 //if in the right section - we need to add the value in line key=value before the next section header line:
                 if (__inifiles_found)
                 {
@@ -459,13 +459,13 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
                 break;
 
             //-------------------------------------
-            case "3"://var__inifiles_cdefinition:
+            case 3://var__inifiles_cdefinition:
                 //if not in the right section or key does not match jsut write the same line in target:
                 if (__inifiles_found)
                 {
                     // A key matches when the line starts with it. This is a prefix test on the
                     // text before '=', so "Size" also matches a line such as "SizeX=1".
-                    if (__inifiles_res.IndexOf(var__inifiles_key,0).ToString((IFormatProvider)cul)=="0")
+                    if (__inifiles_res.IndexOf(var__inifiles_key,0)==0)
                     {
                         ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(var__inifiles_key + "=" +var__inifiles_value);
                         ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(((StreamReader)htStreams["_inifiles_hrfile"]).ReadToEnd());
@@ -476,14 +476,14 @@ string __inifiles_putstring(ref string var__inifiles_inifile, ref string var__in
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                 break;
             //-------------------------------------
-            case "1"://var__inifiles_cempty:
+            case 1://var__inifiles_cempty:
                 // Blank lines are kept outside the target section but dropped inside it, because
                 // the new key line is followed by its own blank line.
                 if (!__inifiles_found)
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine("");
                 break;
             //-------------------------------------
-            case "4"://var__inifiles_ccomment:
+            case 4://var__inifiles_ccomment:
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                 break;
             //-------------------------------------
@@ -538,14 +538,14 @@ string __inifiles_getstring(ref string var__inifiles_inifile, ref string var__in
         while (!__inifiles_done)
         {
             __inifiles_res = __inifiles_getline(ref __inifiles_ltype,ref __inifiles_aftereqpos);
-            switch (__inifiles_ltype.ToString((IFormatProvider)cul))
+            switch (__inifiles_ltype)
             {
             //-------------------------------------
-            case "0"://var__inifiles_ceof
+            case 0://var__inifiles_ceof
                 __inifiles_done=true;
                 break;
             //-------------------------------------
-            case "2"://var__inifiles_cheader:
+            case 2://var__inifiles_cheader:
                 //if in the right section - the key was not found in it, stop:
                 if (__inifiles_found)
                 {
@@ -558,25 +558,25 @@ string __inifiles_getstring(ref string var__inifiles_inifile, ref string var__in
                 break;
 
             //-------------------------------------
-            case "3"://var__inifiles_cdefinition:
+            case 3://var__inifiles_cdefinition:
                 //in the right section and the key matches: take the value after '=':
                 if (__inifiles_found)
                 {
-                    if (__inifiles_res.IndexOf(var__inifiles_key,0).ToString((IFormatProvider)cul)=="0")
+                    if (__inifiles_res.IndexOf(var__inifiles_key,0)==0)
                     {
                         // The value is everything after the first '='. Example: for "Chips=4750",
                         // aftereqpos is 6 and the result is "4750". Spaces are not trimmed.
-                        __inifiles_retvalue=this.Other.SubString(__inifiles_res,(int)(double)__inifiles_aftereqpos, (int)((double)__inifiles_res.Length - (double)__inifiles_aftereqpos));
+                        __inifiles_retvalue=this.Other.SubString(__inifiles_res,__inifiles_aftereqpos, __inifiles_res.Length - __inifiles_aftereqpos);
                         __inifiles_done=true;
                         break;
                     }
                 }
                 break;
             //-------------------------------------
-            case "1"://var__inifiles_cempty:
+            case 1://var__inifiles_cempty:
                 break;
             //-------------------------------------
-            case "4"://var__inifiles_ccomment:
+            case 4://var__inifiles_ccomment:
                 break;
             //-------------------------------------
             default:
@@ -615,7 +615,7 @@ string __inifiles_deletestring(ref string var__inifiles_inifile, ref string var_
         }
         //File does exists: open it for read and another one for write:
         __inifiles_found=false;
-        __inifiles_tmp=this.Other.SubString(var__inifiles_inifile,0,(int)((double)var__inifiles_inifile.Length - (double)3));
+        __inifiles_tmp=this.Other.SubString(var__inifiles_inifile,0,var__inifiles_inifile.Length - 3);
         __inifiles_tmp=__inifiles_tmp + "tmp";
         htStreams.Add("_inifiles_hrfile",new CStreamReader(System.IO.Path.Combine(b4pdir,var__inifiles_inifile), System.Text.Encoding.ASCII ));
         htStreams.Add("_inifiles_hwfile",new CStreamWriter(System.IO.Path.Combine(b4pdir,__inifiles_tmp), false, System.Text.Encoding.ASCII));
@@ -623,14 +623,14 @@ string __inifiles_deletestring(ref string var__inifiles_inifile, ref string var_
         while (!__inifiles_done)
         {
             __inifiles_res = __inifiles_getline(ref __inifiles_ltype,ref __inifiles_aftereqpos);
-            switch (__inifiles_ltype.ToString((IFormatProvider)cul))
+            switch (__inifiles_ltype)
             {
             //-------------------------------------
-            case "0"://var__inifiles_ceof
+            case 0://var__inifiles_ceof
                 __inifiles_done=true;
                 break;
             //-------------------------------------
-            case "2"://var__inifiles_cheader:
+            case 2://var__inifiles_cheader:
                 //if the right section ended - write this line and the rest of the file:
                 if (__inifiles_found)
                 {
@@ -646,11 +646,11 @@ string __inifiles_deletestring(ref string var__inifiles_inifile, ref string var_
                 break;
 
             //-------------------------------------
-            case "3"://var__inifiles_cdefinition:
+            case 3://var__inifiles_cdefinition:
                 //if not in the right section or key does not match jsut write the same line in target:
                 if (__inifiles_found)
                 {
-                    if (__inifiles_res.IndexOf(var__inifiles_key,0).ToString((IFormatProvider)cul)=="0")
+                    if (__inifiles_res.IndexOf(var__inifiles_key,0)==0)
                     {
                         ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(((StreamReader)htStreams["_inifiles_hrfile"]).ReadToEnd());
                         __inifiles_done=true;
@@ -660,11 +660,11 @@ string __inifiles_deletestring(ref string var__inifiles_inifile, ref string var_
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                 break;
             //-------------------------------------
-            case "1"://var__inifiles_cempty:
+            case 1://var__inifiles_cempty:
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                 break;
             //-------------------------------------
-            case "4"://var__inifiles_ccomment:
+            case 4://var__inifiles_ccomment:
                 ((StreamWriter)htStreams["_inifiles_hwfile"]).WriteLine(__inifiles_res);
                 break;
             //-------------------------------------
@@ -708,7 +708,7 @@ string __inifiles_deletesection(ref string var__inifiles_inifile, ref string var
         }
         //File does exists: open it for read and another one for write:
         __inifiles_found=false;
-        __inifiles_tmp=this.Other.SubString(var__inifiles_inifile,0,(int)((double)var__inifiles_inifile.Length - (double)3));
+        __inifiles_tmp=this.Other.SubString(var__inifiles_inifile,0,var__inifiles_inifile.Length - 3);
         __inifiles_tmp=__inifiles_tmp + "tmp";
         htStreams.Add("_inifiles_hrfile",new CStreamReader(System.IO.Path.Combine(b4pdir,var__inifiles_inifile), System.Text.Encoding.ASCII ));
         htStreams.Add("_inifiles_hwfile",new CStreamWriter(System.IO.Path.Combine(b4pdir,__inifiles_tmp), false, System.Text.Encoding.ASCII));
@@ -716,14 +716,14 @@ string __inifiles_deletesection(ref string var__inifiles_inifile, ref string var
         while (!__inifiles_done)
         {
             __inifiles_res = __inifiles_getline(ref __inifiles_ltype,ref __inifiles_aftereqpos);
-            switch (__inifiles_ltype.ToString((IFormatProvider)cul))
+            switch (__inifiles_ltype)
             {
             //-------------------------------------
-            case "0"://var__inifiles_ceof
+            case 0://var__inifiles_ceof
                 __inifiles_done=true;
                 break;
             //-------------------------------------
-            case "2"://var__inifiles_cheader:
+            case 2://var__inifiles_cheader:
                 //if in the right section - we need to not write this line and all block except the next section header line:
                 if (__inifiles_found)
                 {
@@ -743,7 +743,7 @@ string __inifiles_deletesection(ref string var__inifiles_inifile, ref string var
                 break;
 
             //-------------------------------------
-            case "3"://var__inifiles_cdefinition:
+            case 3://var__inifiles_cdefinition:
                 // Definition lines are dropped only while inside the target section. Empty,
                 // comment and other lines fall to default and are always kept.
                 if (!__inifiles_found)
@@ -778,28 +778,26 @@ string __inifiles_getline(ref int var__inifiles_ltype, ref int var__inifiles_aft
     {
     string __inifiles_tmp="";
     int __inifiles_j=0;
-    string __inifiles_lined="";
-        __inifiles_lined = ((System.IO.StreamReader)htStreams["_inifiles_hrfile"]).ReadLine(); __inifiles_tmp = __inifiles_lined;
         // ReadLine gives null at end of file. It is turned into the sentinel "@eof@", so a real
         // line with that exact text would also count as end of file.
-        __inifiles_tmp=__inifiles_lined==null?"@eof@":__inifiles_tmp; //maybe EOF
+        __inifiles_tmp = ((System.IO.StreamReader)htStreams["_inifiles_hrfile"]).ReadLine() ?? "@eof@";
         if(LCompareEqual(__inifiles_tmp,"@eof@"))
             var__inifiles_ltype = var__inifiles_ceof;
         else if(LCompareEqual(__inifiles_tmp,""))
             var__inifiles_ltype = var__inifiles_cempty;
-        else if (__inifiles_tmp.IndexOf(";",0).ToString((IFormatProvider)cul)=="0")
+        else if (__inifiles_tmp.IndexOf(";",0)==0)
             var__inifiles_ltype = var__inifiles_ccomment;
-        else if (__inifiles_tmp.IndexOf("[",0).ToString((IFormatProvider)cul)=="0")
+        else if (__inifiles_tmp.IndexOf("[",0)==0)
             var__inifiles_ltype = var__inifiles_cheader;
         else
         {
-            __inifiles_j=(int)(double)__inifiles_tmp.IndexOf("=",0);
-            if(!LCompareEqual(__inifiles_j.ToString((IFormatProvider)cul),((double)-1).ToString((IFormatProvider)cul)))
+            __inifiles_j=__inifiles_tmp.IndexOf("=",0);
+            if(__inifiles_j!=-1)
             {
                 var__inifiles_ltype = var__inifiles_cdefinition;
                 // Index just past the first '='. Example: "Size=100" has '=' at 4, so the value
                 // starts at 5.
-                var__inifiles_aftereqpos = (int)(__inifiles_j + 1d);
+                var__inifiles_aftereqpos = __inifiles_j + 1;
             }
             else
             var__inifiles_ltype = var__inifiles_cerror;
@@ -826,7 +824,7 @@ string __main_app_start()
             CEnhancedObject.htObjectNames.Remove(htControls["__main_browser"]);
         }
         // The browser covers the full 240x320 form area, scaled by the fix factors.
-        __main_browser = new WebBrowser.WebBrowser((Control)CEnhancedObject.GetControlStringOrRef("main","Punto2000Form"),(int)((double)0 * fixX), (int)((double)0 * fixY), (int)((double)240 * fixX), (int)((double)320 * fixY));
+        __main_browser = new WebBrowser.WebBrowser((Control)CEnhancedObject.GetControlStringOrRef("main","Punto2000Form"),(int)(0 * fixX), (int)(0 * fixY), (int)(240 * fixX), (int)(320 * fixY));
         htControls["__main_browser"] = __main_browser;
         CEnhancedObject.htObjectNames[__main_browser]="__main_browser";
         __main_browser.Visible= false;
@@ -837,7 +835,7 @@ string __main_app_start()
         __main_chips .Text= __inifiles_getstring(ref var__main_ininame,ref var__main_section,ref var__main_chipskey,ref var__main_numchips);
         // The saved size is parsed with the fixed culture and truncated to an int. If it lies
         // outside 50..500, the numeric control decides what happens.
-        __main_size.Value= (decimal)(int)double.Parse(__inifiles_getstring(ref var__main_ininame,ref var__main_section,ref var__main_sizekey,ref var__main_defsize), (IFormatProvider)cul);
+        __main_size.Value= (decimal)(int)double.Parse(__inifiles_getstring(ref var__main_ininame,ref var__main_section,ref var__main_sizekey,ref var__main_defsize), cul);
         __main_loaddeck();
         __main_cleartable();
         __main_punto2000form.show();
@@ -859,7 +857,7 @@ string __main_punto2000form_close()
     {
         var__main_saveini = __main_chips.Text;
         __inifiles_putstring(ref var__main_ininame,ref var__main_section,ref var__main_chipskey,ref var__main_saveini);
-        var__main_saveini = __main_size.Value.ToString((IFormatProvider)cul);
+        var__main_saveini = __main_size.Value.ToString(cul);
         __inifiles_putstring(ref var__main_ininame,ref var__main_section,ref var__main_sizekey,ref var__main_saveini);
         return "";
     }
@@ -874,8 +872,7 @@ string __main_punto2000form_close()
 /// in order.
 /// </summary>
 string __main_loaddeck()
-{double var__main_i=0;
-double var__main_c2re_loopvar=0;
+{int var__main_i=0;
     try
     {
         __main_imagelist1.Clear();
@@ -883,19 +880,17 @@ double var__main_c2re_loopvar=0;
         // are reported through ShowError.
         htStreams.Add("_main_c1",new CStreamRandom(System.IO.Path.Combine(b4pdir,"Deck58x82x61.dat"), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
         if(htControls["__main_bin"]!=null) {CEnhancedObject.htObjectNames.Remove(htControls["__main_bin"]);} __main_bin=new BinaryFile.BinaryFile((System.IO.Stream)(htStreams["_main_c1"]), true); htControls["__main_bin"]=__main_bin;CEnhancedObject.htObjectNames[__main_bin]="__main_bin";
-        var__main_c2re_loopvar = var__main_maximage;
-        for (var__main_i = 0; var__main_i <= var__main_c2re_loopvar; ++var__main_i)
+        for (var__main_i = 0; var__main_i <= var__main_maximage; ++var__main_i)
         {
             // Images are read one after another, so list index i is the i-th image in the file.
             // Card id n shows image n.
-            __main_imagelist1.Add((object)this.Other.GetBitmapFromString(__main_bin.RetrieveImage())); 
+            __main_imagelist1.Add(this.Other.GetBitmapFromString(__main_bin.RetrieveImage())); 
         }
         // Closed and removed from htStreams so that the key can be reused.
         if(htStreams.Contains("_main_c1")){((IStream)htStreams["_main_c1"]).Close();htStreams.Remove("_main_c1");System.GC.Collect();}
-        var__main_c2re_loopvar = ((double)var__main_deck.GetLength(0) - (double)1);
-        for (var__main_i = 0; var__main_i <= var__main_c2re_loopvar; ++var__main_i)
+        for (var__main_i = 0; var__main_i < var__main_deck.Length; ++var__main_i)
         {
-            var__main_deck[(int)(var__main_i)] = (int)(var__main_i);
+            var__main_deck[var__main_i] = var__main_i;
         }
         return "";
     }
@@ -910,14 +905,12 @@ double var__main_c2re_loopvar=0;
 /// placed.
 /// </summary>
 string __main_cleartable()
-{double var__main_i=0;
-double var__main_c2re_loopvar=0;
+{int var__main_i=0;
     try
     {
-        var__main_c2re_loopvar = 6;
-        for (var__main_i = 1; var__main_i <= var__main_c2re_loopvar; ++var__main_i)
+        for (var__main_i = 1; var__main_i <= 6; ++var__main_i)
         {
-             ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).Visible= false;
+             ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString(cul), "main").ToLower(cul)]).Visible= false;
         }
         __main_clearbets();
         var__main_playercount = 0;
@@ -936,9 +929,8 @@ double var__main_c2re_loopvar=0;
 /// bet buttons.
 /// </summary>
 string __main_newbutton_click()
-{double var__main_i=0;string var__main_x="";
+{int var__main_i=0;int var__main_x=0;
 int var__main_t=0;
-double var__main_c2re_loopvar=0;
     try
     {
         // Disabled until the deal finishes, so a round cannot be restarted in the middle of
@@ -948,26 +940,24 @@ double var__main_c2re_loopvar=0;
         this.Other.Sound(System.IO.Path.Combine(b4pdir,"Shuffle.wav"));
         // Gives the shuffle sound time to play before the next cue.
         System.Threading.Thread.Sleep(700);
-        var__main_c2re_loopvar = ((double)var__main_deck.GetLength(0) - (double)1);
-        for (var__main_i = 0; var__main_i <= var__main_c2re_loopvar; ++var__main_i)
+        for (var__main_i = 0; var__main_i < var__main_deck.Length; ++var__main_i)
         {
-            // The index is formatted to text and parsed back by the next lines; the two steps
-            // cancel out, and the value is a random index from var__main_i to 51.
-            var__main_x= rnd.Next((int)var__main_i, var__main_deck.GetLength(0)).ToString((IFormatProvider)cul);
-            var__main_t = var__main_deck[(int)(var__main_x == "" ? 0 : double.Parse(var__main_x, (IFormatProvider)cul))];
-            var__main_deck[(int)(var__main_x == "" ? 0 : double.Parse(var__main_x, (IFormatProvider)cul))] = var__main_deck[(int)var__main_i];
-            var__main_deck[(int)var__main_i] = var__main_t;
+            // Swaps slot var__main_i with a random slot from var__main_i to 51.
+            var__main_x= rnd.Next(var__main_i, var__main_deck.Length);
+            var__main_t = var__main_deck[var__main_x];
+            var__main_deck[var__main_x] = var__main_deck[var__main_i];
+            var__main_deck[var__main_i] = var__main_t;
         }
         // Every round uses a freshly shuffled deck from position 0; at most six cards are dealt,
         // so the 52 never run out.
         var__main_nextcard = 0;
         // A balance below 100 is reset to 5000 before bets are taken.
-        if (double.Parse(__main_chips.Text, (IFormatProvider)cul) < (double)100)
+        if (double.Parse(__main_chips.Text, cul) < 100)
         {
             __main_chips.Text= "5000";
-            ((int)System.Windows.Forms.MessageBox.Show("You were short of funds so you have been given a top up", "Punto 2000", System.Windows.Forms.MessageBoxButtons.OK, 
+            System.Windows.Forms.MessageBox.Show("You were short of funds so you have been given a top up", "Punto 2000", System.Windows.Forms.MessageBoxButtons.OK, 
                 System.Windows.Forms.MessageBoxIcon.Question, 
-                System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString((IFormatProvider)cul);
+                System.Windows.Forms.MessageBoxDefaultButton.Button1);
         }
         this.Other.Sound(System.IO.Path.Combine(b4pdir,"BetsPlease.wav"));
         __main_bankerbutton.Enabled= true;
@@ -997,15 +987,15 @@ string __main_bankerbutton_click()
             __main_bankerbutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[0]);
             // The stake is taken from the bet size at the moment of the click. Changing the size
             // later does not change a placed bet.
-            __main_bankerbutton.Text= __main_size.Value.ToString((IFormatProvider)cul);
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) - double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_bankerbutton.Text= __main_size.Value.ToString(cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) - double.Parse(__main_bankerbutton.Text, cul)).ToString(cul);
             __main_dealbutton.Enabled= true;
         }
         else
         {
             __main_playerbutton.Enabled= true;
             __main_bankerbutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[1]);
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) + double.Parse(__main_bankerbutton.Text, cul)).ToString(cul);
             __main_bankerbutton.Text= var__main_bankerstr;
             // After removing this bet, Deal stays enabled only if a tie bet is still on the table.
             if (RCompareEqual(__main_tiebutton.Text, var__main_tiestr))
@@ -1032,15 +1022,15 @@ string __main_playerbutton_click()
         {
             __main_bankerbutton.Enabled= false;
             __main_playerbutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[0]);
-            __main_playerbutton.Text= __main_size.Value.ToString((IFormatProvider)cul);
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) - double.Parse(__main_playerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_playerbutton.Text= __main_size.Value.ToString(cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) - double.Parse(__main_playerbutton.Text, cul)).ToString(cul);
             __main_dealbutton.Enabled= true;
         }
         else
         {
             __main_bankerbutton.Enabled= true;
             __main_playerbutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[1]);
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_playerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) + double.Parse(__main_playerbutton.Text, cul)).ToString(cul);
             __main_playerbutton.Text= var__main_playerstr;
             if (RCompareEqual(__main_tiebutton.Text, var__main_tiestr))
             {
@@ -1066,14 +1056,14 @@ string __main_tiebutton_click()
         if (RCompareEqual(__main_tiebutton.Text, var__main_tiestr))
         {
             __main_tiebutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[0]);
-            __main_tiebutton.Text= ((double)__main_size.Value/(double)10).ToString((IFormatProvider)cul);
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) - double.Parse(__main_tiebutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_tiebutton.Text= ((double)__main_size.Value/10).ToString(cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) - double.Parse(__main_tiebutton.Text, cul)).ToString(cul);
             __main_dealbutton.Enabled= true;
         }
         else
         {
             __main_tiebutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[1]);
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_tiebutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) + double.Parse(__main_tiebutton.Text, cul)).ToString(cul);
             __main_tiebutton.Text= var__main_tiestr;
             // Deal is disabled only when neither player nor banker holds a bet either.
             if (RCompareEqual(__main_playerbutton.Text, var__main_playerstr) && RCompareEqual(__main_bankerbutton.Text, var__main_bankerstr))
@@ -1116,9 +1106,9 @@ string __main_dealbutton_click()
         __main_announcecounts();
         // Naturals are checked in this order: player 9, banker 9, player 8, banker 8. Example:
         // player 8 against banker 9 is a banker win, because the banker-9 check comes first.
-        if (LCompareEqual(var__main_playercount.ToString((IFormatProvider)cul), ((double)9).ToString((IFormatProvider)cul)))
+        if (var__main_playercount == 9)
         {
-            if (var__main_bankercount < (double)9)
+            if (var__main_bankercount < 9)
             {
                 __main_playerwins();
             }
@@ -1128,13 +1118,13 @@ string __main_dealbutton_click()
             }
             
         }
-        else if (LCompareEqual(var__main_bankercount.ToString((IFormatProvider)cul), ((double)9).ToString((IFormatProvider)cul)))
+        else if (var__main_bankercount == 9)
         {
             __main_bankerwins();
         }
-        else if (LCompareEqual(var__main_playercount.ToString((IFormatProvider)cul), ((double)8).ToString((IFormatProvider)cul)))
+        else if (var__main_playercount == 8)
         {
-            if (var__main_bankercount < (double)8)
+            if (var__main_bankercount < 8)
             {
                 __main_playerwins();
             }
@@ -1144,16 +1134,16 @@ string __main_dealbutton_click()
             }
             
         }
-        else if (LCompareEqual(var__main_bankercount.ToString((IFormatProvider)cul), ((double)8).ToString((IFormatProvider)cul)))
+        else if (var__main_bankercount == 8)
         {
             __main_bankerwins();
         }
         else
         {
             // No natural: a player total of 6 or 7 stands, and the banker then draws only on 0..5.
-            if (var__main_playercount > (double)5)
+            if (var__main_playercount > 5)
             {
-                if (var__main_bankercount <= (double)5)
+                if (var__main_bankercount <= 5)
                 {
                     __main_bankertakescard();
                     __main_announcecounts();
@@ -1176,7 +1166,7 @@ string __main_dealbutton_click()
                 __main_announcecounts();
             }
             // Totals are compared after all draws; equal totals are a tie.
-            if (CompareEqual(var__main_playercount.ToString((IFormatProvider)cul), var__main_bankercount.ToString((IFormatProvider)cul)))
+            if (var__main_playercount == var__main_bankercount)
             {
                 __main_tiewins();
             }
@@ -1209,13 +1199,13 @@ string __main_announcecounts()
         // The sleeps space the sound cues, and DoEvents keeps the form painting between them.
         System.Threading.Thread.Sleep(900);
         System.Windows.Forms.Application.DoEvents();
-        this.Other.Sound(System.IO.Path.Combine(b4pdir,"count" + var__main_playercount.ToString((IFormatProvider)cul) + ".wav"));
+        this.Other.Sound(System.IO.Path.Combine(b4pdir,"count" + var__main_playercount.ToString(cul) + ".wav"));
         System.Threading.Thread.Sleep(900);
         System.Windows.Forms.Application.DoEvents();
         this.Other.Sound(System.IO.Path.Combine(b4pdir,"BankerHas.wav"));
         System.Threading.Thread.Sleep(900);
         System.Windows.Forms.Application.DoEvents();
-        this.Other.Sound(System.IO.Path.Combine(b4pdir,"count" + var__main_bankercount.ToString((IFormatProvider)cul) + ".wav"));
+        this.Other.Sound(System.IO.Path.Combine(b4pdir,"count" + var__main_bankercount.ToString(cul) + ".wav"));
         System.Threading.Thread.Sleep(900);
         return "";
     }
@@ -1247,28 +1237,28 @@ string __main_bankertakescard()
 /// Deals the next card into slot var__main_i and adds its baccarat value to count.
 /// </summary>
 string __main_dealcard(int var__main_i, ref int var__main_count)
-{double var__main_r=0;
+{int var__main_r=0;
     try
     {
         this.Other.Sound(System.IO.Path.Combine(b4pdir,"Deal.wav"));
         // Card value is id mod 13 plus 1, giving 1..13. Ranks above 9 count as 0. Example: id 25
         // gives 25 % 13 + 1 = 13, so it counts 0; id 7 gives 8.
-        var__main_r = (int)(var__main_deck[(int)(var__main_nextcard)] % (double)13 + (double)1);
-        if (var__main_r > (double)9)
+        var__main_r = var__main_deck[var__main_nextcard] % 13 + 1;
+        if (var__main_r > 9)
         {
             var__main_r  = 0;
         }
         // Totals keep only the last digit. Example: 7 + 8 = 15, which becomes 5.
-        var__main_count = (int)((var__main_count + var__main_r) % (double)10);
-        if (LCompareEqual(var__main_i.ToString((IFormatProvider)cul), ((double)6).ToString((IFormatProvider)cul)))
+        var__main_count = (var__main_count + var__main_r) % 10;
+        if (var__main_i == 6)
         {
-            var__main_playercard = (int)(var__main_r);
+            var__main_playercard = var__main_r;
         }
-        ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).MyBitmap = this.Other.GetBitmapFromString(__main_imagelist1[var__main_deck[var__main_nextcard]]);
-        ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).Visible = true;
-        ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString((IFormatProvider)cul), "main").ToLower(cul)]).BringToFront();
+        ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString(cul), "main").ToLower(cul)]).MyBitmap = this.Other.GetBitmapFromString(__main_imagelist1[var__main_deck[var__main_nextcard]]);
+        ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString(cul), "main").ToLower(cul)]).Visible = true;
+        ((EnhancedControls.CEnhancedImage)htControls["_" + Other.FixRuntimeControlName(var__main_imstr + var__main_i.ToString(cul), "main").ToLower(cul)]).BringToFront();
         // Moves to the next card, so each deck position is dealt once per round.
-        var__main_nextcard = (int)(var__main_nextcard + (double)1);
+        var__main_nextcard++;
         System.Windows.Forms.Application.DoEvents();
         return "";
     }
@@ -1291,8 +1281,8 @@ string __main_playerwins()
         // chips already paid for them stay spent.
         if (this.Other.IsNumber(__main_playerbutton.Text))
         {
-            __main_playerbutton.Text= (double.Parse(__main_playerbutton.Text, (IFormatProvider)cul) * (double)2).ToString((IFormatProvider)cul);
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_playerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_playerbutton.Text= (double.Parse(__main_playerbutton.Text, cul) * 2).ToString(cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) + double.Parse(__main_playerbutton.Text, cul)).ToString(cul);
             // The tie stake is dropped here without any payment.
             __main_tiebutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[1]);
             __main_tiebutton.Text= var__main_tiestr;
@@ -1321,15 +1311,15 @@ string __main_bankerwins()
         if (this.Other.IsNumber(__main_bankerbutton.Text))
         {
             // Uses the banker total at settlement time, after any third card.
-            if (LCompareEqual(var__main_bankercount.ToString((IFormatProvider)cul), ((double)6).ToString((IFormatProvider)cul)))
+            if (var__main_bankercount == 6)
             {
-                __main_bankerbutton.Text= (double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul) * (double)3 / (double)2).ToString((IFormatProvider)cul);
+                __main_bankerbutton.Text= (double.Parse(__main_bankerbutton.Text, cul) * 3 / 2).ToString(cul);
             }
             else
             {
-                __main_bankerbutton.Text= (double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul) * (double)2).ToString((IFormatProvider)cul);
+                __main_bankerbutton.Text= (double.Parse(__main_bankerbutton.Text, cul) * 2).ToString(cul);
             }
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) + double.Parse(__main_bankerbutton.Text, cul)).ToString(cul);
             __main_tiebutton.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist2[1]);
             __main_tiebutton.Text= var__main_tiestr;
         }
@@ -1356,16 +1346,16 @@ string __main_tiewins()
         __main_updatehistory("T");
         if (this.Other.IsNumber(__main_tiebutton.Text))
         {
-            __main_tiebutton.Text= (double.Parse(__main_tiebutton.Text, (IFormatProvider)cul) * (double)10).ToString((IFormatProvider)cul);
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_tiebutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_tiebutton.Text= (double.Parse(__main_tiebutton.Text, cul) * 10).ToString(cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) + double.Parse(__main_tiebutton.Text, cul)).ToString(cul);
         }
         if (this.Other.IsNumber(__main_playerbutton.Text))
         {
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_playerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) + double.Parse(__main_playerbutton.Text, cul)).ToString(cul);
         }
         else if (this.Other.IsNumber(__main_bankerbutton.Text))
         {
-            __main_chips.Text= (double.Parse(__main_chips.Text, (IFormatProvider)cul) + double.Parse(__main_bankerbutton.Text, (IFormatProvider)cul)).ToString((IFormatProvider)cul);
+            __main_chips.Text= (double.Parse(__main_chips.Text, cul) + double.Parse(__main_bankerbutton.Text, cul)).ToString(cul);
         }
         return "";
     }
@@ -1402,7 +1392,7 @@ string __main_clearbets()
 string __main_updatehistory(string var__main_name)
 {try
     {
-        if (__main_history.Items.Count.ToString((IFormatProvider)cul) == "15")
+        if (__main_history.Items.Count == 15)
         {
             // Selection events are switched off while the item is removed, and on again
             // afterwards.
@@ -1424,13 +1414,12 @@ string __main_updatehistory(string var__main_name)
 /// clickable and can close the page.
 /// </summary>
 string __main_helpbutton_click()
-{string var__main_x="";
-    try
+{try
     {
         if (!var__main_help)
         {
             // The page is loaded from the program folder each time it is opened.
-            __main_browser.Navigate(var__main_x + b4pdir + "/Punto 2000.html");
+            __main_browser.Navigate(b4pdir + "/Punto 2000.html");
             __main_browser.BringToFront();
             __main_browser.Visible= true;
             __main_helpbutton.BringToFront();
