@@ -954,7 +954,7 @@ int var__main_t=0;
         // A balance below 100 is reset to 5000 before bets are taken.
         if (double.Parse(__main_chips.Text, cul) < 100)
         {
-            __main_chips.Text= "5000";
+            __main_chips.Text= var__main_numchips;
             System.Windows.Forms.MessageBox.Show("You were short of funds so you have been given a top up", "Punto 2000", System.Windows.Forms.MessageBoxButtons.OK, 
                 System.Windows.Forms.MessageBoxIcon.Question, 
                 System.Windows.Forms.MessageBoxDefaultButton.Button1);
